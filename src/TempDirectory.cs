@@ -9,7 +9,7 @@ namespace Dalrilor.Common.IO
         {
             // GetTempFileName creates an empty, uniquely named file; it is deleted so a directory
             // can reuse that name.
-            string path = System.IO.Path.GetTempFileName();
+            string path = Path.GetTempFileName();
             File.Delete(path);
             Directory.CreateDirectory(path);
             FileName = path;
@@ -35,19 +35,19 @@ namespace Dalrilor.Common.IO
             }
 
             // Errors can happen when cleaning up the temporary folder; they are ignored.
-            if (FileName != null && System.IO.Directory.Exists(FileName))
+            if (FileName != null && Directory.Exists(FileName))
             {
                 try
                 {
-                    System.IO.Directory.Delete(FileName, true);
+                    Directory.Delete(FileName, true);
                     // Cleared only on success, so a later Dispose skips an already deleted folder
                     // but retries one that failed to delete.
                     FileName = null;
                 }
-                catch (System.IO.IOException)
+                catch (IOException)
                 {
                 }
-                catch (System.UnauthorizedAccessException)
+                catch (UnauthorizedAccessException)
                 {
                 }
             }
